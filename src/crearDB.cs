@@ -139,6 +139,7 @@ namespace WinEvaDat
                     establecimiento.Columns["Id"].ParentCatalog = catalogo;
                     establecimiento.Columns["Id"].Properties["AutoIncrement"].Value = true;
                     establecimiento.Columns.Append("Nombre", ADOX.DataTypeEnum.adVarWChar); establecimiento.Columns.Append("Director", ADOX.DataTypeEnum.adVarWChar); establecimiento.Columns.Append("Dirección", ADOX.DataTypeEnum.adVarWChar); establecimiento.Columns.Append("Ciudad", ADOX.DataTypeEnum.adVarWChar); establecimiento.Columns.Append("Telefono", ADOX.DataTypeEnum.adVarWChar);
+                    establecimiento.Columns.Append("Pais", ADOX.DataTypeEnum.adVarWChar);
                     //Tabla de profesores
                     profesores.Name = "Profesores";
                     profesores.Columns.Append("Id", ADOX.DataTypeEnum.adInteger);
