@@ -1,0 +1,89 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace WinEvaDat
+{
+    /// <summary>
+    /// Sets the default country, kept in the school's row of the default database.
+    /// </summary>
+    public class ConfigPais : Form
+    {
+        Conexion con = new Conexion();
+        private Label label1;
+        private TextBox txtPais;
+        private Button btnAceptar;
+        private Button btnCancelar;
+
+        public ConfigPais()
+        {
+            InitializeComponent();
+            // The default database that Principal_Load sets, and opens again once this closes.
+            con.Ruta = "EVADAT.mdb";
+            txtPais.Text = con.ObtenerPais();
+        }
+
+        private void btnAceptar_Click(object sender, EventArgs e)
+        {
+            if (txtPais.Text.Length <= 0)
+            {
+                MessageBox.Show("Por favor, ingrese todos los datos.", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            else if (con.modificarPais(txtPais.Text))
+            {
+                MessageBox.Show("El país por defecto ha sido modificado.", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                Close();
+            }
+        }
+
+        private void InitializeComponent()
+        {
+            label1 = new Label();
+            txtPais = new TextBox();
+            btnAceptar = new Button();
+            btnCancelar = new Button();
+            SuspendLayout();
+            label1.AutoSize = true;
+            label1.Location = new Point(22, 19);
+            label1.Name = "label1";
+            label1.TabIndex = 0;
+            label1.Text = "País por defecto";
+            txtPais.Font = new Font("Microsoft Sans Serif", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            txtPais.Location = new Point(22, 36);
+            txtPais.Name = "txtPais";
+            txtPais.Size = new Size(280, 26);
+            txtPais.TabIndex = 1;
+            btnAceptar.Location = new Point(22, 80);
+            btnAceptar.Name = "btnAceptar";
+            btnAceptar.Size = new Size(134, 29);
+            btnAceptar.TabIndex = 2;
+            btnAceptar.Text = "Aceptar";
+            btnAceptar.UseVisualStyleBackColor = true;
+            btnAceptar.Click += new EventHandler(btnAceptar_Click);
+            btnCancelar.DialogResult = DialogResult.Cancel;
+            btnCancelar.Location = new Point(168, 80);
+            btnCancelar.Name = "btnCancelar";
+            btnCancelar.Size = new Size(134, 29);
+            btnCancelar.TabIndex = 3;
+            btnCancelar.Text = "Cancelar";
+            btnCancelar.UseVisualStyleBackColor = true;
+            AcceptButton = btnAceptar;
+            CancelButton = btnCancelar;
+            AutoScaleDimensions = new SizeF(6f, 13f);
+            AutoScaleMode = AutoScaleMode.Font;
+            ClientSize = new Size(324, 125);
+            Controls.Add(label1);
+            Controls.Add(txtPais);
+            Controls.Add(btnAceptar);
+            Controls.Add(btnCancelar);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            Name = "ConfigPais";
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "Configurar País";
+            ResumeLayout(false);
+            PerformLayout();
+        }
+    }
+}
