@@ -87,7 +87,7 @@ namespace WinEvaDat
                 // The current database stays loaded unless ComprobarDatos accepts the chosen file.
                 if (con.ComprobarDatos(archivo.FileName))
                 {
-                    string[] dir = archivo.FileName.Split('\\');
+                    string[] dir = archivo.FileName.Split('\\', '/');
                     // Takes the file name without its folder, up to the first dot, so
                     // "C:\datos\escuela.v2.mdb" gives "escuela".
                     string nombre = dir[dir.Length - 1].Split('.')[0];
@@ -152,7 +152,8 @@ namespace WinEvaDat
 
         private void MenuWeb_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("https://soporte.example");
+            // Mono hands no URL on to the browser itself, so the desktop's opener does.
+            System.Diagnostics.Process.Start("xdg-open", "https://soporte.example");
         }
 
         private void MenuGuardaAccess_Click(object sender, EventArgs e)
