@@ -52,7 +52,7 @@ namespace WinEvaDat
             MaximizeBox = false;
             MinimizeBox = false;
             Name = "About";
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             Text = "Acerca de EvaDat©";
             ResumeLayout(false);
             PerformLayout();

@@ -9,8 +9,9 @@ namespace WinEvaDat
         public Alumnos2(int idalum, int idcurso, string ruta) : base(idalum, idcurso, ruta)
         {
             grupoAntropometrico.Visible = false;
-            ClientSize = new System.Drawing.Size(404, ClientSize.Height);
             Text = "Alumno - modo identificación";
+            // Once the form is scaled, it ends where the hidden fields began.
+            Load += delegate { ClientSize = new System.Drawing.Size(grupoAntropometrico.Left, ClientSize.Height); };
         }
     }
 }

@@ -47,7 +47,7 @@ namespace WinEvaDat
             lblAlumno.Text = "N° " + datos[1] + " - " + datos[2] + " (" + (actual + 1) + " de " + alumnos.Count + ")";
             txtPeso.Text = datos[3];
             txtEstatura.Text = datos[4];
-            txtPeso.Focus();
+            ActiveControl = txtPeso;
         }
 
         private void btnGuardar_Click(object sender, EventArgs e)

@@ -94,6 +94,7 @@ namespace WinEvaDat
             btnCancelar.TabIndex = 5;
             btnCancelar.Text = "Cancelar";
             btnCancelar.UseVisualStyleBackColor = true;
+            AcceptButton = btnAceptar;
             CancelButton = btnCancelar;
             AutoScaleDimensions = new SizeF(6f, 13f);
             AutoScaleMode = AutoScaleMode.Font;

@@ -46,7 +46,7 @@ namespace WinEvaDat
             MaximizeBox = false;
             MinimizeBox = false;
             Name = "Modo";
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             Text = "Modos de ingreso de alumnos";
             ResumeLayout(false);
         }

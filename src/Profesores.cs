@@ -45,6 +45,8 @@ namespace WinEvaDat
                 if (id != 0)
                     gridProfesores.Rows.Add(con.ProfesorPorId(id));
             }
+            // The grid makes a row current before it holds the row's values.
+            gridProfesores_CurrentCellChanged(sender, e);
         }
 
         private void gridProfesores_CurrentCellChanged(object sender, EventArgs e)
