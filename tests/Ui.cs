@@ -156,6 +156,9 @@ namespace EvaDat.Tests
 
         protected Prueba()
         {
+            // Mono's file dialogs start in the Desktop folder and, where it is missing, first show
+            // a message that no step expects (PLATFORM.md, "File dialogs").
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             Directory.CreateDirectory(Carpeta);
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EVADAT.mdb"), Path.Combine(Carpeta, "EVADAT.mdb"));
             Environment.CurrentDirectory = Carpeta;
