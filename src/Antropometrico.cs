@@ -64,6 +64,15 @@ namespace WinEvaDat
             }
         }
 
+        // Under Mono a message box stays owned by this window, and when the collector finalizes
+        // it later it lays this window out again, by then with finalized fonts.
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            foreach (Form mensaje in OwnedForms)
+                mensaje.Owner = null;
+        }
+
         private void InitializeComponent()
         {
             lblAlumno = new Label();

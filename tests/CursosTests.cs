@@ -51,12 +51,14 @@ namespace EvaDat.Tests
             Form c = Panel(p);
             DataGridView grid = Grid(c, "gridCursos");
 
+            Form cursos2 = null;
             var agregado = Ui.Responder(() => Ui.Clic(c, "btnAgregarCurso"),
-                Ui.Llenar("btnAceptar", "comboProfesor", "Ana"),
+                f => { cursos2 = f; Ui.Llenar("btnAceptar", "comboProfesor", "Ana")(f); },
                 Ui.Pulsar("OK"),
                 Ui.Llenar("btnAceptar", "txtNombre", "1° A"));
             Assert.Equal("Por favor, ingrese todos los datos. | ", agregado.Single());
             Assert.Equal(new[] { "1° A", "Ana", "0" }, Ui.Fila(grid, 0).Skip(1));
+            Assert.Empty(cursos2.OwnedForms);
 
             string[] mostrado = null;
             var modificado = Ui.Responder(() => Ui.Clic(c, "btnModificarCurso"),
@@ -146,15 +148,17 @@ namespace EvaDat.Tests
             Form c = Panel(p);
             ((ComboBox)Ui.Control(c, "ComboModo")).SelectedIndex = 2;
 
+            Form antropometrico = null;
             string primero = null;
             var m = Ui.Responder(() => Ui.Clic(c, "btnAgregarAlumno"),
-                f => { primero = Ui.Control(f, "lblAlumno").Text; Ui.Llenar("btnGuardar", "txtPeso", "30", "txtEstatura", "131")(f); },
+                f => { antropometrico = f; primero = Ui.Control(f, "lblAlumno").Text; Ui.Llenar("btnGuardar", "txtPeso", "30", "txtEstatura", "131")(f); },
                 Ui.Pulsar("OK"),
                 Ui.Llenar("btnGuardar", "txtPeso", "28", "txtEstatura", "127"),
                 Ui.Pulsar("OK"));
 
             Assert.Equal("N° 1 - Luis (1 de 2)", primero);
             Assert.Equal(2, m.Count);
+            Assert.Empty(antropometrico.OwnedForms);
             DataGridView alumnos = Grid(c, "gridAlumnos");
             Assert.Equal(new[] { "1", "Luis", "30", "131" }, Ui.Fila(alumnos, 0).Skip(1));
             Assert.Equal(new[] { "2", "Eva", "28", "127" }, Ui.Fila(alumnos, 1).Skip(1));

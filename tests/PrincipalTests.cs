@@ -154,14 +154,17 @@ namespace EvaDat.Tests
         {
             Principal p = Iniciar();
 
+            Form pais = null;
             var m = Ui.Responder(() => Ui.Clic(p, "configuraciónRegionalToolStripMenuItem"),
-                Ui.Llenar("btnAceptar", "txtPais", ""),
+                f => { pais = f; Ui.Llenar("btnAceptar", "txtPais", "")(f); },
                 Ui.Pulsar("OK"),
                 Ui.Llenar("btnAceptar", "txtPais", "Perú"),
                 Ui.Pulsar("OK"));
 
             Assert.Equal(new[] { "Por favor, ingrese todos los datos. | ", "El país por defecto ha sido modificado. | " }, m);
             Assert.EndsWith(" - Perú", p.Text);
+            // A message box still owned once the window is closed lays it out from its finalizer.
+            Assert.Empty(pais.OwnedForms);
         }
 
         [Fact]
