@@ -25,8 +25,10 @@ namespace System.Data.OleDb
             Sqlite.Open();
             try
             {
-                // SQLite reads the file only when asked, Jet at once.
-                new SqliteCommand("SELECT COUNT(*) FROM sqlite_master", Sqlite).ExecuteScalar();
+                // SQLite reads the file only when asked, Jet at once. The command is disposed, or
+                // Close would leave the file open until the collector finalizes it.
+                using (SqliteCommand cmd = new SqliteCommand("SELECT COUNT(*) FROM sqlite_master", Sqlite))
+                    cmd.ExecuteScalar();
             }
             catch
             {
