@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace WinEvaDat
 {
     /// <summary>
-    /// Sets the default country, kept in the school's row of the default database.
+    /// Sets the default country, kept in the school's row of the database that is loaded.
     /// </summary>
     public class ConfigPais : Form
     {
@@ -15,11 +15,10 @@ namespace WinEvaDat
         private Button btnAceptar;
         private Button btnCancelar;
 
-        public ConfigPais()
+        public ConfigPais(string ruta)
         {
             InitializeComponent();
-            // The default database that Principal_Load sets, and opens again once this closes.
-            con.Ruta = "EVADAT.mdb";
+            con.Ruta = ruta;
             txtPais.Text = con.ObtenerPais();
         }
 

@@ -24,8 +24,9 @@ namespace WinEvaDat
         //evento que se ejecuta al carga todo lo necesario
         private void Principal_Load(object sender, EventArgs e)
         {
-            // A relative path, so it is resolved against the working directory.
-            con.Ruta = "EVADAT.mdb";
+            // The default database ships beside the program, whatever the working directory. A
+            // database that the user opened stays loaded when this handler runs again.
+            con.Ruta = con.Ruta ?? Path.Combine(Application.StartupPath, "EVADAT.mdb");
             ObtenerResumen();
             LlenarContenedor(new Cursos(con.Ruta));
             tip.SetToolTip(imgSalir, "Salir de EvaDat");
@@ -38,10 +39,10 @@ namespace WinEvaDat
         {
             try
             {
-                // The panel holds one child form at a time, so the previous one is removed before
-                // the new one is added.
+                // The panel holds one child form at a time, so the previous one is disposed, which
+                // also removes it, before the new one is added.
                 if (panelContenedor.Controls.Count > 0)
-                    panelContenedor.Controls.RemoveAt(0);
+                    panelContenedor.Controls[0].Dispose();
                 // Anything that is not a Form gives null here. The next line then throws, and the
                 // catch shows the message.
                 Form fh = formulario as Form;
@@ -64,9 +65,9 @@ namespace WinEvaDat
         {
             string[] datos = con.ObtenerResumen();
             // The summary is filled only from a 6-element array: index 1 is the name, 2 the
-            // director and 5 the phone. Any other length leaves the previous name and label in
-            // place.
-            if (datos.Length == 6)
+            // director and 5 the phone. Any other length, or no array when the database can't be
+            // read, leaves the previous name and label in place.
+            if (datos != null && datos.Length == 6)
             {
                 Establecimiento = datos[1];
                 lblNombreResumen.Text = "Establecimiento: " + datos[1];
@@ -285,10 +286,10 @@ namespace WinEvaDat
 
         private void configuraciónRegionalToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ConfigPais cp = new ConfigPais();
+            ConfigPais cp = new ConfigPais(con.Ruta);
             cp.ShowDialog();
-            // Rerunning the load handler refreshes the country in the title. It also resets the
-            // path to EVADAT.mdb and shows Cursos again.
+            // Rerunning the load handler refreshes the country in the title and shows Cursos
+            // again, on the database that is loaded.
             Principal_Load(sender, e);
         }
     }

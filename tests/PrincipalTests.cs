@@ -25,6 +25,12 @@ namespace EvaDat.Tests
             Assert.Equal("Establecimiento: Escuela", Resumen(p));
             Assert.Equal("EvaDat© - versión 1.0.0 - Chile", p.Text);
             Assert.IsType<Cursos>(Ui.Control(p, "panelContenedor").Controls[0]);
+
+            // Without its default database the program still opens, after its error messages.
+            File.Delete(Predeterminada);
+            Principal sin = new Principal();
+            Ui.Responder(() => { sin.Show(); Application.DoEvents(); }, Ui.Pulsar("OK"), Ui.Pulsar("OK"), Ui.Pulsar("OK"));
+            Assert.True(sin.Visible);
         }
 
         [Fact]
@@ -34,7 +40,7 @@ namespace EvaDat.Tests
             string texto = Path.Combine(Carpeta, "notas.mdb");
             File.WriteAllText(texto, "no es una base de datos");
             string otra = Path.Combine(Carpeta, "liceo.norte.mdb");
-            File.Copy("EVADAT.mdb", otra);
+            File.Copy(Predeterminada, otra);
             Assert.True(new Conexion { Ruta = otra }.ModificarEstablecimiento(1, "Liceo Norte", "Director", "Dirección", "Ciudad", "Teléfono"));
 
             var rechazo = Ui.Responder(() => Ui.Clic(p, "menuAbrir"), Ui.Archivo(texto), Ui.Pulsar("OK"));
@@ -96,14 +102,14 @@ namespace EvaDat.Tests
             var m = Ui.Responder(() => Ui.Clic(p, "MenuGuardaAccess"), Ui.Archivo(copia), Ui.Pulsar("OK"));
 
             Assert.Equal("La base de datos ha sido guardada con éxito. | ", m.Single());
-            Assert.Equal(File.ReadAllBytes("EVADAT.mdb"), File.ReadAllBytes(copia));
+            Assert.Equal(File.ReadAllBytes(Predeterminada), File.ReadAllBytes(copia));
         }
 
         [Fact]
         public void RespaldoEvaDatEscribeUnLibroConUnaHojaPorTabla()
         {
             Principal p = Iniciar();
-            Conexion con = new Conexion { Ruta = "EVADAT.mdb" };
+            Conexion con = new Conexion { Ruta = Predeterminada };
             Assert.True(con.AgregarProfesor("Ana", "ana@correo.cl", "555"));
             string respaldo = Path.Combine(Carpeta, "RESPALDO ESCUELA.evadat");
             List<string> avance = new List<string>();
@@ -165,6 +171,16 @@ namespace EvaDat.Tests
             Assert.EndsWith(" - Perú", p.Text);
             // A message box still owned once the window is closed lays it out from its finalizer.
             Assert.Empty(pais.OwnedForms);
+
+            // A database that the user opened stays loaded, and its school takes the country.
+            string otra = Path.Combine(Carpeta, "liceo.mdb");
+            File.Copy(Predeterminada, otra);
+            Assert.True(new Conexion { Ruta = otra }.ModificarEstablecimiento(1, "Liceo", "D", "D", "C", "T"));
+            Ui.Responder(() => Ui.Clic(p, "menuAbrir"), Ui.Archivo(otra));
+            Ui.Responder(() => Ui.Clic(p, "configuraciónRegionalToolStripMenuItem"), Ui.Llenar("btnAceptar", "txtPais", "Chile"), Ui.Pulsar("OK"));
+            Assert.Equal("Establecimiento: Liceo", Resumen(p));
+            Assert.EndsWith(" - Chile", p.Text);
+            Assert.Equal("Perú", Base.ObtenerPais());
         }
 
         [Fact]
@@ -196,7 +212,7 @@ namespace EvaDat.Tests
             Assert.Equal("Por favor, ingrese todos los datos. | ", vacio.Single());
             Assert.Equal("Datos del establecimiento modificados. | ", guardado.Single());
             Assert.Equal("Establecimiento: Liceo", Resumen(p));
-            Assert.Equal(new[] { "1", "Liceo", "Director", "Dirección", "Curicó", "Teléfono" }, new Conexion { Ruta = "EVADAT.mdb" }.ObtenerResumen());
+            Assert.Equal(new[] { "1", "Liceo", "Director", "Dirección", "Curicó", "Teléfono" }, new Conexion { Ruta = Predeterminada }.ObtenerResumen());
         }
 
         [Fact]

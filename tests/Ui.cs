@@ -146,8 +146,9 @@ namespace EvaDat.Tests
     }
 
     /// <summary>
-    /// Each test works in a folder of its own, the program's working directory, holding a copy of
-    /// the default database that ships with the program.
+    /// Each test works in a folder of its own, the program's working directory. The program's
+    /// folder (the test host's here) gets a fresh copy of the default database that ships with
+    /// the program.
     /// </summary>
     public abstract class Prueba : IDisposable
     {
@@ -160,12 +161,15 @@ namespace EvaDat.Tests
             // a message that no step expects (PLATFORM.md, "File dialogs").
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             Directory.CreateDirectory(Carpeta);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EVADAT.mdb"), Path.Combine(Carpeta, "EVADAT.mdb"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EVADAT.mdb"), Predeterminada, true);
             Environment.CurrentDirectory = Carpeta;
         }
 
+        /// <summary>The default database, in the program's folder.</summary>
+        protected static readonly string Predeterminada = Path.Combine(Application.StartupPath, "EVADAT.mdb");
+
         /// <summary>The default database, for the data a test starts from.</summary>
-        internal static readonly Conexion Base = new Conexion { Ruta = "EVADAT.mdb" };
+        internal static readonly Conexion Base = new Conexion { Ruta = Predeterminada };
 
         /// <summary>Adds a student through Conexion, answering its message.</summary>
         protected static void Alumno(int curso, int numero, string rut, string nombre, string peso)
@@ -193,6 +197,7 @@ namespace EvaDat.Tests
                 f.Dispose();
             Environment.CurrentDirectory = anterior;
             Directory.Delete(Carpeta, true);
+            File.Delete(Predeterminada);
         }
     }
 }
