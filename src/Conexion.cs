@@ -90,10 +90,11 @@ namespace WinEvaDat
         /// </summary>
         public string[] BuscarAlumno(int codAlumno)
         {
+            OleDbConnection conexion = null;
             try
             {
                 string[] Vstr = new string[9];
-                OleDbConnection conexion = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+Ruta);
+                conexion = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+Ruta);
                 conexion.Open();
                 OleDbCommand query = new OleDbCommand("SELECT * FROM Alumnos WHERE Id = "+codAlumno,conexion);
                 OleDbDataReader dr = query.ExecuteReader();
@@ -130,6 +131,7 @@ namespace WinEvaDat
             }
             catch (Exception ex)
             {
+                if (conexion != null) conexion.Close();
                 Error(ex.Message, "Error al obtener los datos del alumno");
                 return null;
             }
@@ -396,9 +398,10 @@ namespace WinEvaDat
         //Datos del alumno
         public string[] DatosAlumnoPorId(int codAlumno)
         {
+            OleDbConnection conexion = null;
             try
             {
-                OleDbConnection conexion = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Ruta);
+                conexion = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Ruta);
                 conexion.Open();
                 OleDbCommand query = new OleDbCommand("SELECT * FROM Alumnos WHERE Id = " + codAlumno,conexion);
                 OleDbDataReader dr = query.ExecuteReader();
@@ -425,6 +428,7 @@ namespace WinEvaDat
             }
             catch (Exception ex)
             {
+                if (conexion != null) conexion.Close();
                 Error(ex.Message, "Error 2 al obtener los datos del alumno.");
                 return null;
             }
@@ -436,9 +440,10 @@ namespace WinEvaDat
         /// <returns>String con los datos</returns>
         public string[] GetSexoNacRutAlumno(int codAlumno)
         {
+            OleDbConnection conexion = null;
             try
             {
-                OleDbConnection conexion = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+Ruta);
+                conexion = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+Ruta);
                 conexion.Open();
                 OleDbCommand query = new OleDbCommand("SELECT Sexo, Nacimiento, Rut FROM Alumnos WHERE Id = "+codAlumno, conexion);
                 OleDbDataReader dr = query.ExecuteReader();
@@ -465,6 +470,7 @@ namespace WinEvaDat
             }
             catch (Exception ex)
             {
+                if (conexion != null) conexion.Close();
                 Error(ex.Message, "Error al obtener la fecha de nacimiento.");
                 return null;
             }
@@ -773,9 +779,10 @@ namespace WinEvaDat
 
         public bool ComprobarDatos(string rutaDB)
         {
+            OleDbConnection conexion = null;
             try
             {
-                OleDbConnection conexion = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + rutaDB);
+                conexion = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + rutaDB);
                 conexion.Open();
                 // This cross join is only there to reference all six tables. Jet throws if any of
                 // them is missing, and the catch reports the file as not in the expected format.
@@ -797,6 +804,7 @@ namespace WinEvaDat
             }
             catch (Exception ex)
             {
+                if (conexion != null) conexion.Close();
                 Error(ex.Message, "La base de datos seleccionada no cumple con el formato de trabajo de EvaDat");
                 return false;
             }
@@ -873,9 +881,10 @@ namespace WinEvaDat
         public bool RutCurso(int curso, string rut)
         {
             bool exitencia = false;
+            OleDbConnection conexion = null;
             try
             {
-                OleDbConnection conexion = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+Ruta);
+                conexion = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+Ruta);
                 conexion.Open();
                 // Column 2 of CursoAlumno is read as the student Id, the same as in BorrarCurso
                 // and ListaAlumnos.
@@ -913,6 +922,7 @@ namespace WinEvaDat
             }
             catch (Exception ex)
             {
+                if (conexion != null) conexion.Close();
                 Error(ex.Message, "Error al verificar la existencia del individuo en el grupo");
                 return exitencia;
             }
@@ -980,10 +990,12 @@ namespace WinEvaDat
                     listaprofes.Add("Sin profesor", "0");
                     while (dr.Read())
                     {
-                        // The name is the key. Two teachers with the same name make Add throw, and
-                        // the catch then returns an empty dictionary without the "Sin profesor"
-                        // entry.
-                        listaprofes.Add(dr.GetValue(1).ToString(), dr.GetValue(0).ToString());
+                        // The name is the key. A name that is already there gets the teacher's Id
+                        // beside it, as "Ana (3)", so both teachers are listed.
+                        string nombre = dr.GetValue(1).ToString();
+                        if (listaprofes.ContainsKey(nombre))
+                            nombre += " (" + dr.GetValue(0) + ")";
+                        listaprofes.Add(nombre, dr.GetValue(0).ToString());
                     }
                 }
                 else

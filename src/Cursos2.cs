@@ -34,7 +34,9 @@ namespace WinEvaDat
             {
                 Text = "Modificar grupo";
                 txtNombre.Text = con.NombreCurso(id);
-                comboProfesor.SelectedItem = con.NombreProfesorPorId(con.ProfesorPorIdCurso(id));
+                // Found by the teacher's Id, since two teachers may share a name.
+                string profe = con.ProfesorPorIdCurso(id).ToString();
+                comboProfesor.SelectedItem = profesores.FirstOrDefault(p => p.Value == profe).Key;
             }
         }
 

@@ -41,11 +41,21 @@ namespace EvaDat.Tests
             var eliminado = Ui.Responder(() => Ui.Clic(pr, "btnEliminar"), Ui.Pulsar("Yes"), Ui.Pulsar("OK"));
             Assert.Equal("Los datos del profesor han sido eliminados. | ", eliminado.Last());
             Assert.Equal(0, grid.Rows.Count);
+
+            // Two teachers with the same name are both listed.
+            for (int i = 0; i < 2; i++)
+            {
+                Ui.Control(pr, "txtNombre").Text = "Eva";
+                Ui.Responder(() => Ui.Clic(pr, "btnAgregar"));
+            }
+            Assert.Equal(new[] { "Eva", "Eva" }, new[] { Ui.Fila(grid, 0)[1], Ui.Fila(grid, 1)[1] });
         }
 
         [Fact]
         public void CursosAgregaConProfesorModificaYEliminaElGrupoConSusAlumnos()
         {
+            // Two teachers with the same name: the second one is listed as "Ana (2)".
+            Assert.True(Base.AgregarProfesor("Ana", "", ""));
             Assert.True(Base.AgregarProfesor("Ana", "", ""));
             Principal p = Iniciar();
             Form c = Panel(p);
@@ -53,7 +63,7 @@ namespace EvaDat.Tests
 
             Form cursos2 = null;
             var agregado = Ui.Responder(() => Ui.Clic(c, "btnAgregarCurso"),
-                f => { cursos2 = f; Ui.Llenar("btnAceptar", "comboProfesor", "Ana")(f); },
+                f => { cursos2 = f; Ui.Llenar("btnAceptar", "comboProfesor", "Ana (2)")(f); },
                 Ui.Pulsar("OK"),
                 Ui.Llenar("btnAceptar", "txtNombre", "1° A"));
             Assert.Equal("Por favor, ingrese todos los datos. | ", agregado.Single());
@@ -64,7 +74,7 @@ namespace EvaDat.Tests
             var modificado = Ui.Responder(() => Ui.Clic(c, "btnModificarCurso"),
                 f => { mostrado = new[] { Ui.Control(f, "txtNombre").Text, Ui.Control(f, "comboProfesor").Text }; Ui.Llenar("btnAceptar", "txtNombre", "1° B", "comboProfesor", "Sin profesor")(f); },
                 Ui.Pulsar("OK"));
-            Assert.Equal(new[] { "1° A", "Ana" }, mostrado);
+            Assert.Equal(new[] { "1° A", "Ana (2)" }, mostrado);
             Assert.Equal("Datos del curso modificados. | ", modificado.Single());
             Assert.Equal(new[] { "1° B", "Sin profesor", "0" }, Ui.Fila(grid, 0).Skip(1));
 
