@@ -178,7 +178,7 @@ namespace WinEvaDat
                         }
                     } catch(Exception) { MessageBox.Show("Debe seleccionar un grupo"); }
                 }
-            } catch (Exception) { }
+            } catch (Exception) { MessageBox.Show("Debe seleccionar un grupo"); }
         }
 
         private void btnModificarAlumno_Click(object sender, EventArgs e)
@@ -351,6 +351,9 @@ namespace WinEvaDat
                         Alumnos al = new Alumnos(idalum, idcurso, con.Ruta);
                         al.ShowDialog();
                         Cursos_Load(sender, e);
+                        // The reload makes the first group current, so the student's group is made
+                        // current again.
+                        gridCursos.CurrentCell = gridCursos[1, fila2];
                         DataGridViewCellEventArgs args = new DataGridViewCellEventArgs(fila2, 0);
                         gridCursos_CellClick(sender, args);
                     }
@@ -369,6 +372,9 @@ namespace WinEvaDat
                         Alumnos2 al = new Alumnos2(idalum, idcurso, con.Ruta);
                         al.ShowDialog();
                         Cursos_Load(sender, e);
+                        // The reload makes the first group current, so the student's group is made
+                        // current again.
+                        gridCursos.CurrentCell = gridCursos[1, fila2];
                         DataGridViewCellEventArgs args = new DataGridViewCellEventArgs(fila2, 0);
                         gridCursos_CellClick(sender, args);
                     }
