@@ -73,6 +73,7 @@ namespace WinEvaDat
         /// </summary>
         private void CrearArchivoAccess()
         {
+            ADOX.Catalog catalogo = null;
             try
             {
                 guardarArchivo.Filter = "Archivos de base de datos (*.mdb)|*.mdb";
@@ -84,7 +85,7 @@ namespace WinEvaDat
                     // window's new connection.
                     var fileName = Path.GetFullPath(guardarArchivo.FileName);
                     //Instanciar objeto catalogo 
-                    var catalogo = new ADOX.Catalog();
+                    catalogo = new ADOX.Catalog();
                     //Objetos de tipo tabla para crear la base de datos
                     var alumnos = new ADOX.Table();
                     var cursalumno = new ADOX.Table();
@@ -157,20 +158,12 @@ namespace WinEvaDat
                     //Método para guardar la info del establecimiento
                     if (con.CrearDB(txtNombre.Text,txtDireccion.Text,txtDirector.Text,txtCiudad.Text,txtTelefono.Text,fileName))
                     {
-                        ADODB.Connection conexionCatalogo;
-                        // Create left this connection open on the new file; closing it releases
-                        // the file before the main window opens it.
-                        if ((conexionCatalogo = (catalogo.ActiveConnection as ADODB.Connection)) != null)
-                        {
-                            conexionCatalogo.Close();
-                        }
-
                         MessageBox.Show("La base de datos ha sido creada con éxito.", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        //Asignamos la nueva base de datos a la conexión de la clase Principal
+                        principal.ConExterna(fileName);
+                        //Cerramos el formulario
+                        Close();
                     }
-                    //Asignamos la nueva base de datos a la conexión de la clase Principal
-                    principal.ConExterna(fileName);
-                    //Cerramos el formulario
-                    Close();
                 }
             }
             catch (Exception error1)
@@ -178,6 +171,16 @@ namespace WinEvaDat
                 // Any failure in building the file lands here and the form stays open, so the user
                 // can try another name.
                 MessageBox.Show(error1.Message, "Error al crear la base de datos", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            finally
+            {
+                ADODB.Connection conexionCatalogo;
+                // Create left this connection open on the new file; it is closed whether or not
+                // the school's details were stored, so the file is not left locked.
+                if (catalogo != null && (conexionCatalogo = (catalogo.ActiveConnection as ADODB.Connection)) != null)
+                {
+                    conexionCatalogo.Close();
+                }
             }
         }
         private void btnCancelar_Click(object sender, EventArgs e)
