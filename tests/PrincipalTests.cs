@@ -109,8 +109,7 @@ namespace EvaDat.Tests
         public void RespaldoEvaDatEscribeUnLibroConUnaHojaPorTabla()
         {
             Principal p = Iniciar();
-            Conexion con = new Conexion { Ruta = Predeterminada };
-            Assert.True(con.AgregarProfesor("Ana", "ana@correo.cl", "555"));
+            Assert.True(Base.AgregarProfesor("Ana", "ana@correo.cl", "555"));
             string respaldo = Path.Combine(Carpeta, "RESPALDO ESCUELA.evadat");
             List<string> avance = new List<string>();
             Ui.Control(p, "lblBarra").TextChanged += (s, e) => avance.Add(((Control)s).Text);
@@ -212,7 +211,7 @@ namespace EvaDat.Tests
             Assert.Equal("Por favor, ingrese todos los datos. | ", vacio.Single());
             Assert.Equal("Datos del establecimiento modificados. | ", guardado.Single());
             Assert.Equal("Establecimiento: Liceo", Resumen(p));
-            Assert.Equal(new[] { "1", "Liceo", "Director", "Dirección", "Curicó", "Teléfono" }, new Conexion { Ruta = Predeterminada }.ObtenerResumen());
+            Assert.Equal(new[] { "1", "Liceo", "Director", "Dirección", "Curicó", "Teléfono" }, Base.ObtenerResumen());
         }
 
         [Fact]
