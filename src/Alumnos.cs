@@ -43,7 +43,7 @@ namespace WinEvaDat
             idCurso = idcurso;
             if (idalum == 0)
             {
-                numNumero.Value = con.ObtenerUltimoId(idcurso);
+                numNumero.Value = con.ObtenerNumeroNuevoAlumno(idcurso);
             }
             else
             {

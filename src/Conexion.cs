@@ -43,14 +43,14 @@ namespace WinEvaDat
         /// <returns>Que esta o no asignado el número</returns>
         public bool BuscarNumeroEnCurso(int numero, int curso)
         {
-            bool disponible = false;
+            bool asignado = false;
             try
             {
                 OleDbConnection conexion = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+Ruta);
                 conexion.Open();
                 OleDbCommand query = new OleDbCommand("SELECT AlumnoId FROM CursoAlumno WHERE CursoId = "+curso,conexion);
                 OleDbDataReader dr = query.ExecuteReader();
-                int mientras = 0;
+                int repetidos = 0;
                 if (dr.HasRows)
                 {
                     while (dr.Read())
@@ -64,7 +64,7 @@ namespace WinEvaDat
                             {
                                 int num = qdr.GetInt32(0);
                                 if (numero == num)
-                                    mientras++;
+                                    repetidos++;
                             }
                         }
                     }
@@ -72,17 +72,17 @@ namespace WinEvaDat
                 // A true result means the number is already taken by at least one student linked
                 // to the course. It does not mean the number is free. With no students linked, the
                 // result is false.
-                if (mientras > 0)
-                    disponible = true;
+                if (repetidos > 0)
+                    asignado = true;
                 else
-                    disponible = false;
+                    asignado = false;
                 conexion.Close();
             }
             catch (Exception ex)
             {
                 Error(ex.Message, "Error al comprobar si existe o no el número de orden en el grupo/curso");
             }
-            return disponible;
+            return asignado;
         }
         
         /// <summary>
@@ -93,7 +93,7 @@ namespace WinEvaDat
             OleDbConnection conexion = null;
             try
             {
-                string[] Vstr = new string[9];
+                string[] datos = new string[9];
                 conexion = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+Ruta);
                 conexion.Open();
                 OleDbCommand query = new OleDbCommand("SELECT * FROM Alumnos WHERE Id = "+codAlumno,conexion);
@@ -106,26 +106,26 @@ namespace WinEvaDat
                         // column order of Alumnos. The first two are read with GetValue because
                         // they are not text. The rest use GetString and throw on a database null,
                         // which ends in the catch and a null result.
-                        Vstr[0] = dr.GetValue(0).ToString();
-                        Vstr[1] = dr.GetValue(1).ToString();
-                        Vstr[2] = dr.GetString(2);
-                        Vstr[3] = dr.GetString(3);
-                        Vstr[4] = dr.GetString(4);
-                        Vstr[5] = dr.GetString(5);
-                        Vstr[6] = dr.GetString(6);
-                        Vstr[7] = dr.GetString(7);
-                        Vstr[8] = dr.GetString(8);
+                        datos[0] = dr.GetValue(0).ToString();
+                        datos[1] = dr.GetValue(1).ToString();
+                        datos[2] = dr.GetString(2);
+                        datos[3] = dr.GetString(3);
+                        datos[4] = dr.GetString(4);
+                        datos[5] = dr.GetString(5);
+                        datos[6] = dr.GetString(6);
+                        datos[7] = dr.GetString(7);
+                        datos[8] = dr.GetString(8);
                     }
                     conexion.Close();
                     // When no student matches, the array is still returned with all nine entries
                     // null, so callers get null only on an exception.
-                    return Vstr;
+                    return datos;
                 }
                 else
                 {
                     conexion.Close();
                     // The same nine-null array is returned here as for a row with no data.
-                    return Vstr;
+                    return datos;
                 }
 
             }
@@ -137,11 +137,11 @@ namespace WinEvaDat
             }
         }
 
-        public int ObtenerUltimoId(int curso)
+        public int ObtenerNumeroNuevoAlumno(int curso)
         {
             try
             {
-                int id = 0;
+                int numero = 0;
                 OleDbConnection conexion = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+Ruta);
                 conexion.Open();
                 OleDbCommand query = new OleDbCommand("SELECT COUNT(*) FROM CursoAlumno WHERE CursoId = "+curso,conexion);
@@ -154,15 +154,15 @@ namespace WinEvaDat
                         // plus one. For example, 3 linked students give 4, and an empty course
                         // gives 1. COUNT always returns one row, so the else branch only returns
                         // the initial 0.
-                        id = dr.GetInt32(0) + 1;
+                        numero = dr.GetInt32(0) + 1;
                     }
                     conexion.Close();
-                    return id;
+                    return numero;
                 }
                 else
                 {
                     conexion.Close();
-                    return id;
+                    return numero;
                 }
             }
             catch (Exception ex)
@@ -810,13 +810,13 @@ namespace WinEvaDat
             }
         }
 
-        public bool ModificarEstablecimiento(int id, string nom, string jef, string dir, string ciu, string tel)
+        public bool ModificarEstablecimiento(int id, string nombre, string director, string direccion, string ciudad, string telefono)
         {
             try
             {
                 OleDbConnection conexion = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Ruta);
                 conexion.Open();
-                if (Comando("UPDATE Establecimientos SET Nombre = ?, Director = ?, Dirección = ?, Ciudad = ?, Telefono = ? WHERE Id = " + id, conexion, nom, jef, dir, ciu, tel).ExecuteNonQuery() > 0)
+                if (Comando("UPDATE Establecimientos SET Nombre = ?, Director = ?, Dirección = ?, Ciudad = ?, Telefono = ? WHERE Id = " + id, conexion, nombre, director, direccion, ciudad, telefono).ExecuteNonQuery() > 0)
                 {
                     conexion.Close();
                     return true;
@@ -880,7 +880,7 @@ namespace WinEvaDat
         /// <returns>Retorna si el Rut ya existe en el grupo</returns>
         public bool RutCurso(int curso, string rut)
         {
-            bool exitencia = false;
+            bool existencia = false;
             OleDbConnection conexion = null;
             try
             {
@@ -888,15 +888,15 @@ namespace WinEvaDat
                 conexion.Open();
                 // Column 2 of CursoAlumno is read as the student Id, the same as in BorrarCurso
                 // and ListaAlumnos.
-                OleDbCommand jecu = new OleDbCommand("SELECT * FROM CursoAlumno WHERE CursoId = " + curso, conexion);
-                OleDbDataReader dr = jecu.ExecuteReader();
+                OleDbCommand query = new OleDbCommand("SELECT * FROM CursoAlumno WHERE CursoId = " + curso, conexion);
+                OleDbDataReader dr = query.ExecuteReader();
                 if (dr.HasRows)
                 {
                     while (dr.Read())
                     {
-                        int idAlumn = dr.GetInt32(2);
-                        OleDbCommand jecu2 = new OleDbCommand("SELECT Rut FROM Alumnos WHERE Id = "+idAlumn, conexion);
-                        OleDbDataReader dr2 = jecu2.ExecuteReader();
+                        int idAlumno = dr.GetInt32(2);
+                        OleDbCommand query2 = new OleDbCommand("SELECT Rut FROM Alumnos WHERE Id = "+idAlumno, conexion);
+                        OleDbDataReader dr2 = query2.ExecuteReader();
                         if (dr2.HasRows)
                         {
                             while (dr2.Read())
@@ -906,13 +906,13 @@ namespace WinEvaDat
                                 // found before the failure is returned.
                                 if (rut == dr2.GetString(0))
                                 {
-                                    exitencia = true;
+                                    existencia = true;
                                 }
                             }
                         }
                     }
                     conexion.Close();
-                    return exitencia;
+                    return existencia;
                 }
                 else
                 {
@@ -924,7 +924,7 @@ namespace WinEvaDat
             {
                 if (conexion != null) conexion.Close();
                 Error(ex.Message, "Error al verificar la existencia del individuo en el grupo");
-                return exitencia;
+                return existencia;
             }
         }
 

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace EvaDat.Tests
 {
-    /// <summary>The rules in Conexion that the group and student jobs rest on.</summary>
+    /// <summary>The rules in Conexion that groups and students rest on.</summary>
     public class ConexionTests : Prueba
     {
         [Fact]
@@ -17,8 +17,8 @@ namespace EvaDat.Tests
             Assert.False(Base.BuscarNumeroEnCurso(2, 1));
             Assert.False(Base.BuscarNumeroEnCurso(1, 2));
             Assert.False(Base.RutCurso(2, "1-9"));
-            Assert.Equal(2, Base.ObtenerUltimoId(1));
-            Assert.Equal(1, Base.ObtenerUltimoId(2));
+            Assert.Equal(2, Base.ObtenerNumeroNuevoAlumno(1));
+            Assert.Equal(1, Base.ObtenerNumeroNuevoAlumno(2));
         }
 
         [Fact]
