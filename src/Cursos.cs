@@ -65,11 +65,11 @@ namespace WinEvaDat
                 int id = int.Parse(item.Key);
                 string nom = item.Value;
                 // Three lookups per group: teacher id, teacher name and student count.
-                int prof = con.ProfesorPorIdCurso(id);
-                string profe = con.NombreProfesorPorId(prof);
-                int cuales = con.CantidadAlumnosCurso(id);
+                int idProfe = con.ProfesorPorIdCurso(id);
+                string profe = con.NombreProfesorPorId(idProfe);
+                int cantidad = con.CantidadAlumnosCurso(id);
 
-                gridCursos.Rows.Add(id, nom, profe, cuales);
+                gridCursos.Rows.Add(id, nom, profe, cantidad);
             }
 
             try
@@ -265,22 +265,22 @@ namespace WinEvaDat
                 gridAlumnos.Columns.Add("col4", "Talla");
 
                 int fila = gridCursos.CurrentCell.RowIndex;
-                int ids = int.Parse(gridCursos.Rows[fila].Cells[0].FormattedValue.ToString());
+                int idcurso = int.Parse(gridCursos.Rows[fila].Cells[0].FormattedValue.ToString());
 
-                if (ids <= 0) { return; }
+                if (idcurso <= 0) { return; }
 
-                Dictionary<string, string> lista = con.ListaAlumnos(ids);
+                Dictionary<string, string> lista = con.ListaAlumnos(idcurso);
 
                 foreach (var item in lista)
                 {
                     int id = int.Parse(item.Key);
                     // Only indexes 1 to 4 of the returned array are used: number, name, weight and
                     // height.
-                    string[] ar = con.DatosAlumnoPorId(id);
-                    string numero = ar[1];
-                    string nombre = ar[2];
-                    string peso = ar[3];
-                    string talla = ar[4];
+                    string[] datos = con.DatosAlumnoPorId(id);
+                    string numero = datos[1];
+                    string nombre = datos[2];
+                    string peso = datos[3];
+                    string talla = datos[4];
 
                     gridAlumnos.Rows.Add(id, numero, nombre, peso, talla);
                 }
