@@ -259,13 +259,13 @@ namespace WinEvaDat
         {
             // The instance is not kept. It gets this form, so it can report progress through
             // Comenzar, CambiarTexto and Finalizar.
-            EXCEL ep = new EXCEL(this, con.Ruta, Destino);
+            new EXCEL(this, con.Ruta, Destino);
         }
 
         private void formularioToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The blank form is copied from the folder of the executable.
-            string ss = Application.StartupPath + "\\formulario.pdf";
+            string origen = Application.StartupPath + "\\formulario.pdf";
             SaveFileDialog archivo = new SaveFileDialog();
             archivo.Filter = "Archivos PDF (*.pdf)|*.pdf";
             archivo.Title = "Guardar formulario EvaDat©";
@@ -274,7 +274,7 @@ namespace WinEvaDat
                 try
                 {
                     string desti = Path.GetFullPath(archivo.FileName);
-                    File.Copy(ss, desti, true);
+                    File.Copy(origen, desti, true);
                    
                 }
                 catch (Exception ex)
