@@ -50,14 +50,14 @@ namespace WinEvaDat
         }
         private void btnAceptar_Click(object sender, EventArgs e)
         {
-            string en = txtNombre.Text;
-            string ed = txtDirector.Text;
-            string eo = txtDireccion.Text;
-            string ec = txtCiudad.Text;
-            string et = txtTelefono.Text;
+            string nombre = txtNombre.Text;
+            string director = txtDirector.Text;
+            string direccion = txtDireccion.Text;
+            string ciudad = txtCiudad.Text;
+            string telefono = txtTelefono.Text;
 
             // Only empty fields are rejected; a field holding just spaces passes this check.
-            if (en.Length <= 0 || ed.Length <= 0 || eo.Length <= 0 || ec.Length <= 0 || et.Length <= 0)
+            if (nombre.Length <= 0 || director.Length <= 0 || direccion.Length <= 0 || ciudad.Length <= 0 || telefono.Length <= 0)
             {
                 MessageBox.Show("Por favor, ingrese todos los datos.", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
@@ -166,18 +166,17 @@ namespace WinEvaDat
                     }
                 }
             }
-            catch (Exception error1)
+            catch (Exception ex)
             {
                 // Any failure in building the file lands here and the form stays open, so the user
                 // can try another name.
-                MessageBox.Show(error1.Message, "Error al crear la base de datos", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ex.Message, "Error al crear la base de datos", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             finally
             {
-                ADODB.Connection conexionCatalogo;
                 // Create left this connection open on the new file; it is closed whether or not
                 // the school's details were stored, so the file is not left locked.
-                if (catalogo != null && (conexionCatalogo = (catalogo.ActiveConnection as ADODB.Connection)) != null)
+                if (catalogo != null && catalogo.ActiveConnection is ADODB.Connection conexionCatalogo)
                 {
                     conexionCatalogo.Close();
                 }
