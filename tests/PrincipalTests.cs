@@ -9,7 +9,7 @@ using Xunit;
 
 namespace EvaDat.Tests
 {
-    /// <summary>The main window's jobs: start, the Archivo menu, Establecimiento and Ayuda.</summary>
+    /// <summary>The main window: start, the Archivo menu, Establecimiento and Ayuda.</summary>
     public class PrincipalTests : Prueba
     {
         static string Resumen(Principal p)

@@ -51,7 +51,7 @@ namespace EvaDat.Tests
             try
             {
                 accion();
-                // Windows that the job opens later, from another thread, are waited for.
+                // Windows that the action opens later, from another thread, are waited for.
                 DateTime limite = DateTime.Now.AddSeconds(30);
                 while (cola.Count > 0 && DateTime.Now < limite)
                     Application.DoEvents();
